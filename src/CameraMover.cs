@@ -1,0 +1,57 @@
+using UnityEngine;
+
+/// <summary>
+/// Follows the tracked body along x inside the window between -17.8 and cameraEndPoint, and
+/// otherwise leaves the camera where it is.
+/// </summary>
+public class CameraMover : MonoBehaviour
+{	
+		float f;
+
+		void Start ()
+		{
+				// The starting height is the threshold above which the camera rises with the body.
+				f = transform.position.y;
+		}
+
+		void FixedUpdate ()
+		{	
+			if(StaticVariables.camFellowBody==null){
+				return;
+			}
+
+				if (StaticVariables.camFellowBody.position.x < StaticVariables.cameraEndPoint) {
+
+						if (StaticVariables.camFellowBody.position.x > -17.8f) {
+								float k = 0f;
+								if (StaticVariables.camFellowBody.position.y > f) {
+										k = StaticVariables.camFellowBody.position.y;
+				
+								} else {
+										// Below the starting height, the camera snaps to this
+										// fixed y instead of following the body down.
+										k = -0.9892097f;
+								}
+								
+								transform.position = new Vector3 (StaticVariables.camFellowBody.position.x, k, transform.position.z);
+						}
+				}
+
+		}
+
+
+		void OnEnable ()
+		{
+
+		}
+
+		void OnApplicationPause (bool paused)
+		{
+		
+		}
+
+		void OnDisable ()
+		{
+
+		}
+}
