@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// The game's shared state, read and set by the scripts of the menus, the dialogs and the level.
+/// </summary>
+public class StaticVariables {
+	public static string isSpeed="s";
+	public static string isAnimate="n";
+	public static int levelNo=1;
+	public static int bounceCounter;
+	public static float cameraEndPoint;
+	public static float breakTorque;
+	public static Transform camFellowBody;
+	public static GameObject levelObject,dialog,pause,currentCoin;
+	public static string bikeKey="bike";
+	public static string soundKey="sound";
+	public static bool isHelpRead,isPause,isBackKeyDialog,isDialogShow;
+	public static bool isBikeBlast,isBikeIdol,isBikeMove,isLevelClear,isSoundPlay,grounded;
+
+	/// <summary>
+	/// Puts back the starting values of what riding a level changes, and normal time. levelNo and
+	/// isPause are left to the callers.
+	/// </summary>
+	public static void level1DefluatValue(){
+		isSpeed="s";
+		isBikeBlast=false;
+		isLevelClear=false;
+		grounded=false;
+		isBikeMove=false;
+		isBikeIdol=false;
+		isSoundPlay=false;
+		bounceCounter=0;
+		currentCoin=null;
+		breakTorque=0;
+		Time.timeScale=1;
+	}
+}

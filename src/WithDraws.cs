@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WithDraws {
+	// The withdraw dialog, which Button_Script.NoButton removes.
+	public static GameObject destoryWith;
+}
