@@ -101,6 +101,7 @@ public class Button_Script : MonoBehaviour
 										playOnce = true;
 										if (StaticVariables.isPause == false)
 												GetComponent<AudioSource> ().Play ();
+										StartCoroutine (startRace ());
 								}
 						}
 
@@ -117,6 +118,7 @@ public class Button_Script : MonoBehaviour
 										playOnce = true;
 										if (StaticVariables.isPause == false)
 												GetComponent<AudioSource> ().Play ();
+										StartCoroutine (about ());
 								}
 			
 						}

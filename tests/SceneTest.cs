@@ -54,6 +54,11 @@ public abstract class SceneTest {
 		Host.Frame(0.1f);
 	}
 
+	protected static void TouchAt (float x, float y, TouchPhase phase) {
+		Input.SetTouch(new Vector2(x, y), phase);
+		Host.Frame(0.1f);
+	}
+
 	protected static void Click (float x, float y) {
 		Press(x, y);
 		Release(x, y);
