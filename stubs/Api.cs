@@ -198,7 +198,7 @@ namespace UnityEngine {
 	/// </summary>
 	public static class GUI {
 		public static Texture texture;
-		public static Rect textureRect, scrollViewRect;
+		public static Rect textureRect;
 		public static string label;
 		public static GUIStyle labelStyle;
 		public static bool labelInScrollView;
@@ -210,7 +210,6 @@ namespace UnityEngine {
 		}
 
 		public static Vector2 BeginScrollView (Rect position, Vector2 scrollPosition, Rect viewRect) {
-			scrollViewRect = position;
 			scrollViews++;
 			return scrollPosition;
 		}
