@@ -264,7 +264,7 @@ public class Button_Script : MonoBehaviour
 										StartCoroutine (destoryDialog ());
 								}
 				
-						} else {
+						} else if (check != "race" && check != "setting" && check != "about" && check != "main" && check != "pause" && check != "play" && check != "menu" && check != "pauseMenu" && check != "replay") {
 								if (state == "down") {
 										StaticVariables.isSpeed = "t";
 								} else {

@@ -1,14 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// ExecuteInEditMode makes OnGUI draw in the editor too, where Start may not have run and style can
-/// be null.
+/// ExecuteInEditMode makes OnGUI draw in the editor too, where Start may not have run yet.
 /// </summary>
 [ExecuteInEditMode]
 public class Gui_text : MonoBehaviour {
 	public Texture texture;
 	Rect windowRect0;
-	GUIStyle style;
+	GUIStyle style=new GUIStyle();
 	public Vector2 scrollPosition = Vector2.zero;
 	
 	void Start () {

@@ -85,6 +85,7 @@ public class ButtonTests : SceneTest {
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(StaticVariables.isPause);
 		Assert.True(pause == null);
+		Assert.Equal("s", StaticVariables.isSpeed);
 		Assert.Contains("ads: ShowUnityAd", log.ToString());
 		Button<Button_Script>(0, 0).check = "pause";
 		Click(50, 50);
