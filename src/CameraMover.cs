@@ -6,12 +6,12 @@ using UnityEngine;
 /// </summary>
 public class CameraMover : MonoBehaviour
 {	
-		float f;
+		float startY;
 
 		void Start ()
 		{
 				// The starting height is the threshold above which the camera rises with the body.
-				f = transform.position.y;
+				startY = transform.position.y;
 		}
 
 		void FixedUpdate ()
@@ -23,17 +23,17 @@ public class CameraMover : MonoBehaviour
 				if (StaticVariables.camFellowBody.position.x < StaticVariables.cameraEndPoint) {
 
 						if (StaticVariables.camFellowBody.position.x > -17.8f) {
-								float k = 0f;
-								if (StaticVariables.camFellowBody.position.y > f) {
-										k = StaticVariables.camFellowBody.position.y;
+								float y = 0f;
+								if (StaticVariables.camFellowBody.position.y > startY) {
+										y = StaticVariables.camFellowBody.position.y;
 				
 								} else {
 										// Below the starting height, the camera snaps to this
 										// fixed y instead of following the body down.
-										k = -0.9892097f;
+										y = -0.9892097f;
 								}
 								
-								transform.position = new Vector3 (StaticVariables.camFellowBody.position.x, k, transform.position.z);
+								transform.position = new Vector3 (StaticVariables.camFellowBody.position.x, y, transform.position.z);
 						}
 				}
 
