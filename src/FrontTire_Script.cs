@@ -5,11 +5,11 @@ public class FrontTire_Script : MonoBehaviour {
 	public float levelDistance;
 	public GameObject level;
 	public AudioSource[] sounds;
-	AudioSource audio1,audio2;
+	AudioSource coinSound,clearSound;
 	public GameObject playerObj;
 	public GameObject displayScore;
 	bool runOnce=true;
-	bool runOnce1=true;
+	bool blastRunOnce=true;
 	string Key="Level";
 	
 	/// <summary>
@@ -18,8 +18,8 @@ public class FrontTire_Script : MonoBehaviour {
 	/// </summary>
 	void Start () {
 		sounds=GetComponents<AudioSource>();
-		audio1=sounds[0];
-		audio2=sounds[1];
+		coinSound=sounds[0];
+		clearSound=sounds[1];
 		
 	}
 	
@@ -41,7 +41,7 @@ public class FrontTire_Script : MonoBehaviour {
 				StaticVariables.isLevelClear=true;
 				
 				if(StaticVariables.isPause==false)
-					audio2.Play();
+					clearSound.Play();
 				
 				// The delay lets the clear sound play before the level is destroyed and the dialog
 				// appears.
@@ -52,17 +52,17 @@ public class FrontTire_Script : MonoBehaviour {
 		}
 		
 		
-		if(StaticVariables.isBikeBlast==true && runOnce1==true){
+		if(StaticVariables.isBikeBlast==true && blastRunOnce==true){
 			StartCoroutine(destoryLevel());
-			runOnce1=false;
+			blastRunOnce=false;
 		}
 		
 		
 		if(StaticVariables.isSoundPlay==true){
 			StaticVariables.isSoundPlay=false;
-			audio1.volume=1.0f;
+			coinSound.volume=1.0f;
 			if(StaticVariables.isPause==false)
-				audio1.Play();
+				coinSound.Play();
 			
 		}
 		
@@ -113,7 +113,7 @@ public class FrontTire_Script : MonoBehaviour {
 		saveLevelValue();
 		ADController.instance.ShowAdMob();
 		
-		StaticVariables.dialog = Instantiate(Resources.Load("LevelComplete")) as GameObject;;
+		StaticVariables.dialog = Instantiate(Resources.Load("LevelComplete")) as GameObject;
 		
 		Destroy (level);
 	}
@@ -124,7 +124,7 @@ public class FrontTire_Script : MonoBehaviour {
 		print ("gameover");
 		print ("fb");
 		ADController.instance.ShowAdMob();
-		StaticVariables.dialog = Instantiate(Resources.Load("GameOver")) as GameObject;;
+		StaticVariables.dialog = Instantiate(Resources.Load("GameOver")) as GameObject;
 		
 	}
 }
