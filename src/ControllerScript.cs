@@ -37,14 +37,13 @@ public class ControllerScript : MonoBehaviour {
 	void applyLogic(Vector2 position,string state){
 		if (GetComponent<GUITexture>().HitTest(position)) {
 			if(state=="down"){
-				int a=Screen.width;
 				// isBikeMove is set even after a blast, because the blast check comes after it.
 				StaticVariables.isBikeMove=true;
 				
 				if(StaticVariables.isBikeBlast==true)
 					return;
 				// Integer division: on a screen 1081 pixels wide the split falls at x 540.
-				if(position.x > a / 2){
+				if(position.x > Screen.width / 2){
 					if(StaticVariables.isPause==false)
 						GetComponent<AudioSource>().Play();
 					StaticVariables.isSpeed="t";
