@@ -6,7 +6,7 @@ using UnityEngine;
 [ExecuteInEditMode]
 public class Gui_text : MonoBehaviour {
 	public Texture texture;
-	Rect windowRect0;
+	Rect windowRect;
 	GUIStyle style=new GUIStyle();
 	public Vector2 scrollPosition = Vector2.zero;
 	
@@ -17,8 +17,8 @@ public class Gui_text : MonoBehaviour {
 	
 	
 	void OnGUI(){
-		windowRect0=new Rect(0, 0, Screen.width, Screen.height);
-		GUI.DrawTexture (windowRect0, texture);
+		windowRect=new Rect(0, 0, Screen.width, Screen.height);
+		GUI.DrawTexture (windowRect, texture);
 		
 		// The content rect starts at y equal to Screen.height, so scrolling is needed before the
 		// text is reached. The view is 20 pixels narrower to leave room for the scrollbar.
@@ -30,7 +30,7 @@ public class Gui_text : MonoBehaviour {
 		style.wordWrap=true;
 		style.normal.textColor=UnityEngine.Color.white;
 		
-		string str2="Dalterio is a new start-up company established in 2014, so please support us by downloading our apps.\n\nDalterio provides advanced " +
+		string aboutText="Dalterio is a new start-up company established in 2014, so please support us by downloading our apps.\n\nDalterio provides advanced " +
 			"services" +
 				" to meet this growing demand created by mobile technology through innovative and custom built mobile application development services.\n\n" +
 				"Dalterio is gaining recognition for rendering quality Android App Development Solutions for " +
@@ -41,7 +41,7 @@ public class Gui_text : MonoBehaviour {
 				" Business and for the Gaming industry.\n\n" +
 				"For suggestions and comments you can e-mail us at support@studio.example.";
 		
-		GUI.Label(new Rect(20,40, Screen.width-20,Screen.height), str2,style);
+		GUI.Label(new Rect(20,40, Screen.width-20,Screen.height), aboutText,style);
 		
 		GUI.EndScrollView ();
 	}
