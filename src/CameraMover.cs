@@ -16,16 +16,16 @@ public class CameraMover : MonoBehaviour
 
 		void FixedUpdate ()
 		{	
-			if(StaticVariables.camFellowBody==null){
+			if(StaticVariables.camFollowBody==null){
 				return;
 			}
 
-				if (StaticVariables.camFellowBody.position.x < StaticVariables.cameraEndPoint) {
+				if (StaticVariables.camFollowBody.position.x < StaticVariables.cameraEndPoint) {
 
-						if (StaticVariables.camFellowBody.position.x > -17.8f) {
+						if (StaticVariables.camFollowBody.position.x > -17.8f) {
 								float y = 0f;
-								if (StaticVariables.camFellowBody.position.y > startY) {
-										y = StaticVariables.camFellowBody.position.y;
+								if (StaticVariables.camFollowBody.position.y > startY) {
+										y = StaticVariables.camFollowBody.position.y;
 				
 								} else {
 										// Below the starting height, the camera snaps to this
@@ -33,7 +33,7 @@ public class CameraMover : MonoBehaviour
 										y = -0.9892097f;
 								}
 								
-								transform.position = new Vector3 (StaticVariables.camFellowBody.position.x, y, transform.position.z);
+								transform.position = new Vector3 (StaticVariables.camFollowBody.position.x, y, transform.position.z);
 						}
 				}
 

@@ -55,7 +55,7 @@ public class ControllerScript : MonoBehaviour {
 				
 			}else{
 				GetComponent<AudioSource>().Stop();
-				StaticVariables.isBikeIdol=true;
+				StaticVariables.isBikeIdle=true;
 				StaticVariables.isSpeed="s";
 			}
 		}

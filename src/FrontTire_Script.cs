@@ -29,7 +29,7 @@ public class FrontTire_Script : MonoBehaviour {
 		// The brake torque is set on every frame past the finish line, even after a blast. runOnce
 		// limits the clear logic to a single run.
 		if(transform.position.x > levelDistance && runOnce==true){
-			StaticVariables.breakTorque=25;
+			StaticVariables.brakeTorque=25;
 			if(StaticVariables.isBikeBlast==false){
 				runOnce=false;
 				StaticVariables.isSpeed="s";

@@ -9,13 +9,13 @@ public class StaticVariables {
 	public static int levelNo=1;
 	public static int bounceCounter;
 	public static float cameraEndPoint;
-	public static float breakTorque;
-	public static Transform camFellowBody;
+	public static float brakeTorque;
+	public static Transform camFollowBody;
 	public static GameObject levelObject,dialog,pause,currentCoin;
 	public static string bikeKey="bike";
 	public static string soundKey="sound";
 	public static bool isHelpRead,isPause,isBackKeyDialog,isDialogShow;
-	public static bool isBikeBlast,isBikeIdol,isBikeMove,isLevelClear,isSoundPlay,grounded;
+	public static bool isBikeBlast,isBikeIdle,isBikeMove,isLevelClear,isSoundPlay,grounded;
 
 	/// <summary>
 	/// Puts back the starting values of what riding a level changes, and normal time. levelNo and
@@ -27,11 +27,11 @@ public class StaticVariables {
 		isLevelClear=false;
 		grounded=false;
 		isBikeMove=false;
-		isBikeIdol=false;
+		isBikeIdle=false;
 		isSoundPlay=false;
 		bounceCounter=0;
 		currentCoin=null;
-		breakTorque=0;
+		brakeTorque=0;
 		Time.timeScale=1;
 	}
 }

@@ -178,7 +178,7 @@ public class ButtonTests : SceneTest {
 		TouchAt(700, 100, TouchPhase.Ended);
 		Assert.Equal("s", StaticVariables.isSpeed);
 		Assert.False(engine.isPlaying);
-		Assert.True(StaticVariables.isBikeIdol);
+		Assert.True(StaticVariables.isBikeIdle);
 		TouchAt(300, 100, TouchPhase.Began);
 		Assert.Equal("f", StaticVariables.isSpeed);
 		TouchAt(300, 100, TouchPhase.Ended);

@@ -62,7 +62,7 @@ public class LevelTests : SceneTest {
 			Host.Frame(0.1f);
 			tire.transform.position = new Vector3(11, 0, 0);
 			Host.Frame(0.1f);
-			Assert.Equal(25, StaticVariables.breakTorque);
+			Assert.Equal(25, StaticVariables.brakeTorque);
 			Assert.Equal("s", StaticVariables.isSpeed);
 			Assert.True(pause == null);
 			Assert.True(StaticVariables.isLevelClear);
@@ -107,12 +107,12 @@ public class LevelTests : SceneTest {
 		var camera = new GameObject("Main Camera");
 		camera.transform.position = new Vector3(0, 0, -10);
 		camera.AddComponent<CameraMover>();
-		StaticVariables.camFellowBody = null;
+		StaticVariables.camFollowBody = null;
 		StaticVariables.cameraEndPoint = 50;
 		Host.Frame(0.1f);
 		Assert.Equal(new Vector3(0, 0, -10), camera.transform.position);
 
-		var body = StaticVariables.camFellowBody = new GameObject("Body").transform;
+		var body = StaticVariables.camFollowBody = new GameObject("Body").transform;
 		void MoveTo (float x, float y, Vector3 expected) {
 			body.position = new Vector3(x, y, 0);
 			Host.Frame(0.1f);
