@@ -130,7 +130,7 @@ public class Button_Script : MonoBehaviour
 										if (StaticVariables.isPause == false)
 												GetComponent<AudioSource> ().Play ();
 										playOnce = true;
-										StaticVariables.level1DefluatValue ();
+										StaticVariables.levelDefaultValue ();
 										StaticVariables.isPause = false;
 								}
 
@@ -181,15 +181,15 @@ public class Button_Script : MonoBehaviour
 										GetComponent<AudioSource> ().Play ();
 								playOnce = true;
 								
-								// level1DefluatValue is called twice in this branch. The second
+								// levelDefaultValue is called twice in this branch. The second
 								// call runs after the dialog flags are cleared.
-								StaticVariables.level1DefluatValue ();
+								StaticVariables.levelDefaultValue ();
 								
 								StaticVariables.isBackKeyDialog = false;
 								StaticVariables.isDialogShow = false;
 
 								
-								StaticVariables.level1DefluatValue ();
+								StaticVariables.levelDefaultValue ();
 								Game_Controller.destoryMenu = Instantiate(Resources.Load("MainMenu1")) as GameObject;
 
 					
@@ -209,13 +209,13 @@ public class Button_Script : MonoBehaviour
 												GetComponent<AudioSource> ().Play ();
 										playOnce = true;
 										StaticVariables.isAnimate ="n";
-										StaticVariables.level1DefluatValue ();
+										StaticVariables.levelDefaultValue ();
 										
 										StaticVariables.isBackKeyDialog = false;
 										StaticVariables.isDialogShow = false;
 										
 										
-										StaticVariables.level1DefluatValue ();
+										StaticVariables.levelDefaultValue ();
 										Game_Controller.destoryMenu = Instantiate(Resources.Load("MainMenu1")) as GameObject;
 										
 										
@@ -241,7 +241,7 @@ public class Button_Script : MonoBehaviour
 										if (StaticVariables.isPause == false)
 												GetComponent<AudioSource> ().Play ();
 
-										StaticVariables.level1DefluatValue ();
+										StaticVariables.levelDefaultValue ();
 										// -17.8 matches the lower x bound in CameraMover, so the
 										// camera restarts at the left edge of the level.
 										Camera.main.transform.position = new Vector3 (-17.8f, Camera.main.transform.position.y, Camera.main.transform.position.z);
@@ -259,7 +259,7 @@ public class Button_Script : MonoBehaviour
 										StaticVariables.levelNo++;
 										if (StaticVariables.isPause == false)
 												GetComponent<AudioSource> ().Play ();
-										StaticVariables.level1DefluatValue ();
+										StaticVariables.levelDefaultValue ();
 										Camera.main.transform.position = new Vector3 (-17.8f, Camera.main.transform.position.y, Camera.main.transform.position.z);
 										StartCoroutine (destoryDialog ());
 								}

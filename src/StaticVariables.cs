@@ -21,7 +21,7 @@ public class StaticVariables {
 	/// Puts back the starting values of what riding a level changes, and normal time. levelNo and
 	/// isPause are left to the callers.
 	/// </summary>
-	public static void level1DefluatValue(){
+	public static void levelDefaultValue(){
 		isSpeed="s";
 		isBikeBlast=false;
 		isLevelClear=false;

@@ -21,7 +21,7 @@ public abstract class SceneTest {
 		Application.platform = RuntimePlatform.WindowsEditor;
 		Screen.width = 1000;
 		Screen.height = 500;
-		StaticVariables.level1DefluatValue();
+		StaticVariables.levelDefaultValue();
 		StaticVariables.levelNo = 1;
 		StaticVariables.isPause = StaticVariables.isBackKeyDialog = StaticVariables.isDialogShow = StaticVariables.isHelpRead = false;
 	}
