@@ -21,16 +21,16 @@ public class Coin_Script : MonoBehaviour {
 				// before it is destroyed.
 				if(StaticVariables.currentCoin!=gameObject){
 					StaticVariables.currentCoin=gameObject;
-					StaticVariables.bounceCounter++;
+					StaticVariables.coinCounter++;
 				}
 				
 			}else{
 				StaticVariables.currentCoin=gameObject;
-				StaticVariables.bounceCounter++;
+				StaticVariables.coinCounter++;
 			}
 			
 			StaticVariables.currentCoin=gameObject;
-			text.text=setTimeFormate(StaticVariables.bounceCounter);
+			text.text=formatCount(StaticVariables.coinCounter);
 			
 			transform.localScale=new Vector3(0.8f,0.8f,0.8f);
 			StaticVariables.isSoundPlay=true;
@@ -47,13 +47,13 @@ public class Coin_Script : MonoBehaviour {
 	/// Numbers up to 9 are padded to two digits, so 5 becomes "05" and 12 stays "12". A negative
 	/// number also gains a leading zero.
 	/// </summary>
-	string setTimeFormate (int time)
+	string formatCount (int count)
 	{
 		
-		if (time <= 9) {
-			return "0"+time;
+		if (count <= 9) {
+			return "0"+count;
 		} else {
-			return string.Empty + time;
+			return string.Empty + count;
 		}
 		
 

@@ -7,7 +7,7 @@ public class StaticVariables {
 	public static string isSpeed="s";
 	public static string isAnimate="n";
 	public static int levelNo=1;
-	public static int bounceCounter;
+	public static int coinCounter;
 	public static float cameraEndPoint;
 	public static float brakeTorque;
 	public static Transform camFollowBody;
@@ -29,7 +29,7 @@ public class StaticVariables {
 		isBikeMove=false;
 		isBikeIdle=false;
 		isSoundPlay=false;
-		bounceCounter=0;
+		coinCounter=0;
 		currentCoin=null;
 		brakeTorque=0;
 		Time.timeScale=1;

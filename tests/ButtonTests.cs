@@ -115,12 +115,12 @@ public class ButtonTests : SceneTest {
 			var level = StaticVariables.levelObject = new GameObject("Level1");
 			var dialog = new GameObject("Dialog");
 			Button<Button_Script>(0, 0, dialog).check = check;
-			StaticVariables.bounceCounter = 5;
+			StaticVariables.coinCounter = 5;
 			StaticVariables.isBikeBlast = true;
 			StaticVariables.isAnimate = "y";
 			Time.timeScale = 0;
 			Click(50, 50);
-			Assert.Equal(0, StaticVariables.bounceCounter);
+			Assert.Equal(0, StaticVariables.coinCounter);
 			Assert.False(StaticVariables.isBikeBlast);
 			Assert.Equal(1, Time.timeScale);
 			Assert.Equal(check == "menu" ? "y" : "n", StaticVariables.isAnimate);
@@ -131,10 +131,10 @@ public class ButtonTests : SceneTest {
 
 		Button<Button_Script>(0, 0).check = "main";
 		StaticVariables.isPause = true;
-		StaticVariables.bounceCounter = 5;
+		StaticVariables.coinCounter = 5;
 		Click(50, 50);
 		Assert.False(StaticVariables.isPause);
-		Assert.Equal(0, StaticVariables.bounceCounter);
+		Assert.Equal(0, StaticVariables.coinCounter);
 	}
 
 	[Fact]
@@ -153,10 +153,10 @@ public class ButtonTests : SceneTest {
 			Assert.True(dialog != null);
 
 			StaticVariables.dialog = dialog;
-			StaticVariables.bounceCounter = 5;
+			StaticVariables.coinCounter = 5;
 			Click(50, 50);
 			Assert.Equal(new Vector3(-17.8f, 1, -10), camera.transform.position);
-			Assert.Equal(0, StaticVariables.bounceCounter);
+			Assert.Equal(0, StaticVariables.coinCounter);
 			Run(1.7f);
 			Assert.True(dialog != null);
 			Run(0.3f);

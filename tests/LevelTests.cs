@@ -47,7 +47,7 @@ public class LevelTests : SceneTest {
 		StaticVariables.isBikeBlast = true;
 		third.gameObject.SendMessage("OnTriggerEnter2D", wheel);
 		Host.Frame(0.1f);
-		Assert.Equal(2, StaticVariables.bounceCounter);
+		Assert.Equal(2, StaticVariables.coinCounter);
 		Assert.True(third != null);
 	}
 
